@@ -1,0 +1,9 @@
+public enum Type
+{
+    BasketGreen,
+    BasketRed,
+    BasketDead,
+    AppleRed,
+    AppleGreen,
+    AppleDead
+}
