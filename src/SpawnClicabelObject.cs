@@ -22,7 +22,7 @@ public class SpawnClicabelObject : MonoBehaviour
         {
             // Spawns in a square around centerPoint with z fixed at 0. For example, centre (2,3)
             // with range 1 gives x in 1..3 and y in 2..4.
-            GameObject obj = Instantiate(
+            Instantiate(
                 clicabelObjects[Random.Range(0, clicabelObjects.Length)],
 
                 new Vector3(
